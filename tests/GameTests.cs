@@ -222,6 +222,16 @@ public class JobTests : GameTest
         Assert.Equal(0.7f, Get<AudioSource>("Let'sRock(Clone)").volume);
         Assert.Single(Host.objects, o => o.name == "SceneManager(Clone)");
     }
+
+    [Fact]
+    public void TheSecondWavePausesFrom39To59AndRunsOnceAgainAfter()
+    {
+        StartLevel();
+        KeepAlive(40);
+        Assert.InRange(KeepAlive(18), 17, 19);
+        KeepAlive(2);
+        Assert.InRange(KeepAlive(28), 40, 44);
+    }
 }
 
 public class RuleTests : GameTest

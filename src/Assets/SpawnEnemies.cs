@@ -8,6 +8,8 @@ public class SpawnEnemies : MonoBehaviour
 
     private int numberOfCoroutines = 1;
 
+    private Coroutine enemySpawner2;
+
     public GameObject enemyPrefab;
 
     // Da der Timer keinen Accuracy hat verwende ich einen eigenen
@@ -30,7 +32,7 @@ public class SpawnEnemies : MonoBehaviour
         }
         else if(deltaTime >= 39 && numberOfCoroutines == 3)
         {
-            StopCoroutine(EnemySpawner2());
+            StopCoroutine(enemySpawner2);
             numberOfCoroutines++;
         }
         else if(deltaTime >= 59 && numberOfCoroutines == 4)
@@ -60,7 +62,7 @@ public class SpawnEnemies : MonoBehaviour
     {
         InstantiateEnemy();
         yield return new WaitForSeconds(2f);
-        StartCoroutine(EnemySpawner2());
+        enemySpawner2 = StartCoroutine(EnemySpawner2());
     }
 
     /// <summary>
