@@ -15,10 +15,7 @@ while (!Host.hasQuit && (line = Console.ReadLine()) != null)
         switch (words.Length == 0 ? "" : words[0])
         {
             case "wait":
-                for (int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Scenes.frameTime); frames > 0; frames--)
-                {
-                    Host.Step(Scenes.frameTime);
-                }
+                Scenes.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
             case "key":
                 Host.Press(Enum.Parse<KeyCode>(words[1]));

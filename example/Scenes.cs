@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -99,6 +100,14 @@ public static class Scenes
 
         SceneManager.LoadScene("MainMenu");
         Host.Step(frameTime);
+    }
+
+    public static void Wait(float seconds)
+    {
+        for (int frames = (int)Math.Round(seconds / frameTime); frames > 0; frames--)
+        {
+            Host.Step(frameTime);
+        }
     }
 
     private static MouseHoverButton Button(string name)

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -24,14 +25,6 @@ public abstract class GameTest
     protected static T Get<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
-    }
-
-    protected static void Wait(float seconds)
-    {
-        for (int frames = (int)Math.Round(seconds / Scenes.frameTime); frames > 0; frames--)
-        {
-            Host.Step(Scenes.frameTime);
-        }
     }
 
     protected static void Send(string name, string message, object value = null)
