@@ -141,6 +141,7 @@ public class JobTests : GameTest
         Wait(0.5f);
         Vector3 now = enemy.transform.position;
         Assert.Equal(enemy.speed * 0.5f, Math.Abs(start.x - now.x) + Math.Abs(start.y - now.y), 2);
+        Key(KeyCode.Space);
         Assert.InRange(KeepAlive(5), 4, 6);
     }
 
