@@ -61,6 +61,7 @@ public static class Scenes
             wasdAndArrow.gameObject.AddComponent<FadeInAndOut>().textScript = wasdAndArrow;
             Text levelNumber = Text("LevelNumber");
             levelNumber.gameObject.AddComponent<LevelNumber>().textScript = levelNumber;
+            // The level music is this scene's own object, found by this name and not as a clone.
             GameObject levelMusic = new GameObject("Let'sRock");
             levelMusic.AddComponent<AudioSource>();
             levelMusic.AddComponent<DontDestroy>();
