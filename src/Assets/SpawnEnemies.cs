@@ -13,7 +13,7 @@ public class SpawnEnemies : MonoBehaviour
     public GameObject enemyPrefab;
 
     // Da der Timer keinen Accuracy hat verwende ich einen eigenen
-    private float deltaTime;
+    private float timePassed;
 
     void Start()
     {
@@ -25,22 +25,22 @@ public class SpawnEnemies : MonoBehaviour
 
     void Update()
     {
-        if(deltaTime >= 11 && numberOfCoroutines == 2)
+        if(timePassed >= 11 && numberOfCoroutines == 2)
         {
             StartCoroutine(EnemySpawner2());
             numberOfCoroutines++;
         }
-        else if(deltaTime >= 39 && numberOfCoroutines == 3)
+        else if(timePassed >= 39 && numberOfCoroutines == 3)
         {
             StopCoroutine(enemySpawner2);
             numberOfCoroutines++;
         }
-        else if(deltaTime >= 59 && numberOfCoroutines == 4)
+        else if(timePassed >= 59 && numberOfCoroutines == 4)
         {
             StartCoroutine(EnemySpawner2());
             numberOfCoroutines++;
         }
-        else if(deltaTime >= 89 && numberOfCoroutines == 5)
+        else if(timePassed >= 89 && numberOfCoroutines == 5)
         {
             StopAllCoroutines();
             numberOfCoroutines++;
@@ -48,7 +48,7 @@ public class SpawnEnemies : MonoBehaviour
         }
 
 
-        deltaTime += Time.deltaTime;
+        timePassed += Time.deltaTime;
     }
 
     IEnumerator EnemySpawner()
