@@ -69,7 +69,7 @@ public abstract class GameTest
     }
 }
 
-public class JobTests : GameTest
+public class PlayTests : GameTest
 {
     [Fact]
     public void StartMakesTheManagersOnceAndPlaysTheMenuMusicAtTheSavedVolume()
