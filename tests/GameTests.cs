@@ -14,7 +14,7 @@ public abstract class GameTest
     {
         Host.Reset();
         PlayerPrefs.SetFloat("Volume", 0.7f);
-        Scenes.LoadMainMenu();
+        LoadMainMenu();
         Wait(0.1f);
     }
 
@@ -30,13 +30,13 @@ public abstract class GameTest
     protected static void Send(string name, string message, object value = null)
     {
         GameObject.Find(name).SendMessage(message, value);
-        Host.Step(Scenes.frameTime);
+        Host.Step(frameTime);
     }
 
     protected static void Key(KeyCode key)
     {
         Host.Press(key);
-        Host.Step(Scenes.frameTime);
+        Host.Step(frameTime);
     }
 
     protected static void StartLevel()
@@ -64,7 +64,7 @@ public abstract class GameTest
         enemy.transform.position = new Vector3(x, y, 10);
         enemy.transform.localScale = new Vector3(size, size, 0.1f);
         enemy.tag = "Enemy";
-        Host.Step(Scenes.frameTime);
+        Host.Step(frameTime);
         return enemy.GetComponent<Enemy>();
     }
 }
